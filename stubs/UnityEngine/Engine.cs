@@ -38,8 +38,6 @@ namespace UnityEngine
         /// <summary>Clears everything, as a new run of the program starts.</summary>
         public static void Reset()
         {
-            foreach (var o in objects)
-                o.destroyed = true;
             objects.Clear();
             dying.Clear();
             coroutines.Clear();
@@ -80,7 +78,7 @@ namespace UnityEngine
             if (Time.timeScale > 0)
                 Physics2D.Step(Time.deltaTime);
             foreach (var b in Behaviours().Where(b => b.started).ToList())
-                if (b.gameObject.active && !b.gameObject.destroyed)
+                if (b.gameObject.active)
                     Send(b, "Update");
             foreach (var c in coroutines.ToList())
                 c.Resume();
@@ -101,7 +99,6 @@ namespace UnityEngine
 
         static void Remove(GameObject o)
         {
-            o.destroyed = true;
             objects.Remove(o);
             foreach (var c in coroutines.Where(c => c.owner.gameObject == o))
                 c.done = true;

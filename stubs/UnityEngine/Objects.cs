@@ -31,7 +31,7 @@ namespace UnityEngine
         public string tag = "Untagged";
         public readonly Transform transform;
         internal readonly List<Component> components = new List<Component>();
-        internal bool active = true, kept, prefab, destroyed;
+        internal bool active = true, kept, prefab;
 
         /// <summary>A new object in the scene; see Engine.Prefab for one kept out of it.</summary>
         public GameObject(string name) : this(name, false) { }
@@ -94,9 +94,7 @@ namespace UnityEngine
 
     public class RectTransform : Transform { }
 
-    public class Behaviour : Component { }
-
-    public class MonoBehaviour : Behaviour
+    public class MonoBehaviour : Component
     {
         internal bool started;
 

@@ -47,8 +47,6 @@ namespace UnityEngine
         {
             if (ignore)
                 ignored.UnionWith(new[] { (collider1, collider2), (collider2, collider1) });
-            else
-                ignored.ExceptWith(new[] { (collider1, collider2), (collider2, collider1) });
         }
 
         internal static void Clear()
