@@ -50,7 +50,10 @@ namespace UnityEngine
             Time.timeScale = 1;
         }
 
-        /// <summary>Destroys every scene object not kept by DontDestroyOnLoad and builds the named scene.</summary>
+        /// <summary>
+        /// Destroys every scene object not kept by DontDestroyOnLoad and builds the named scene; its
+        /// Awakes follow the build, once every inspector value is set, as after Unity's scene load.
+        /// </summary>
         public static void Load(string name)
         {
             foreach (var o in objects.Where(o => !o.kept).ToList())
