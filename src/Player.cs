@@ -97,7 +97,8 @@ public class Player : Entity{
     void Shooting()
     {
         // One reload covers all four arrows; several held at once fire together in the same frame.
-        if (projectileDeltaTime >= projectileInterval)
+        // Nothing fires while time stands still: paused, dead or won.
+        if (projectileDeltaTime >= projectileInterval && Time.timeScale > 0)
         {
             if (Input.GetKey(KeyCode.UpArrow))
             {

@@ -86,9 +86,8 @@ public class Slime_0 : Enemy
     // behaviour for atttacking state
     private void Attack()
     {
-        // The timer is not reset until the coroutine starts; a new lunge can begin while one is
-        // still running.
-        if (attackDeltaTime >= attackInterval)
+        // The timer is reset when a lunge starts; the next one waits until this one has ended.
+        if (attackDeltaTime >= attackInterval && !isLunging)
         {
             StartCoroutine("moveAttack");
         }
@@ -102,33 +101,40 @@ public class Slime_0 : Enemy
     IEnumerator moveAttack()
     {
         attackDeltaTime = 0;
+        isLunging = true;
         // Start and target are saved so the lunge aims at where the player was, not where they
         // move.
         tempCurrentPos = currentPos;
         tempCurrentPosTarget = currentPosTarget;
         yield return StartCoroutine("moveAttackForward");
         yield return StartCoroutine("moveAttackBackward");
+        isLunging = false;
     }
 
     IEnumerator moveAttackForward()
     {
-        // Stops within 1 unit; a target that can't be reached, e.g. blocked, loops forever.
-        while (Vector2.Distance(currentPos, tempCurrentPosTarget) >= 1)
+        // Stops within 1 unit, or once the time to cover the distance is up, e.g. when blocked.
+        float timeLeft = Vector2.Distance(currentPos, tempCurrentPosTarget) / attackSpeed;
+        while (Vector2.Distance(currentPos, tempCurrentPosTarget) >= 1 && timeLeft > 0)
         {
             rb2d.MovePosition(Vector2.MoveTowards(currentPos, tempCurrentPosTarget, Time.deltaTime * attackSpeed));
+            timeLeft = timeLeft - Time.deltaTime;
             yield return null;
         }
     }
 
     IEnumerator moveAttackBackward()
     {
-        while (Vector2.Distance(currentPos, tempCurrentPos) >= 1)
+        float timeLeft = Vector2.Distance(currentPos, tempCurrentPos) / attackSpeed;
+        while (Vector2.Distance(currentPos, tempCurrentPos) >= 1 && timeLeft > 0)
         {
             rb2d.MovePosition(Vector2.MoveTowards(currentPos, tempCurrentPos, Time.deltaTime * attackSpeed));
+            timeLeft = timeLeft - Time.deltaTime;
             yield return null;
         }
     }
 
     Vector2 tempCurrentPos;
     Vector2 tempCurrentPosTarget;
+    bool isLunging;
 }

@@ -14,7 +14,7 @@ public class Tower : Entity
     void Start()
     {
         // projectile time offset so not two towers shoot at the same time
-        projectileDeltaTime = projectileDeltaTime + UnityEngine.Random.Range(0, 2);
+        projectileDeltaTime = projectileDeltaTime + UnityEngine.Random.Range(0f, 2f);
     }
 
     // Update is called once per frame

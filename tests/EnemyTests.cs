@@ -19,6 +19,20 @@ public class EnemyTests
         Assert.Equal(100, Play.Player.health);
         Game.Run("wait 1");
         Assert.Equal(90, Play.Player.health);
+
+        // Held back, as by a wall, a lunge ends in its time and leaves the slime where it stood.
+        Play.Move("Player", Play.At("Slime_0").x + 1.9f, 6);
+        for (int frame = 0; frame < 120 && slime.attackDeltaTime > 0; frame++)
+            Engine.Frame(new KeyCode[0]);
+        Vector3 held = Play.At("Slime_0");
+        Play.Move("Player", 0, 6);
+        for (int frame = 0; frame < 60; frame++)
+        {
+            Engine.Frame(new KeyCode[0]);
+            if (frame < 30)
+                Play.Move("Slime_0", held.x, held.y);
+            Assert.Equal(held, Play.At("Slime_0"));
+        }
     }
 
     [Fact]
