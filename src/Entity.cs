@@ -94,7 +94,7 @@ public class Entity : MonoBehaviour {
     public GameObject Shoot(GameObject prefab, Vector2 position, Vector2 force)
     {
         // z of -5 puts the projectile in front of sprites at z 0.
-        GameObject spawn = Instantiate(prefab, new Vector3(position.x, position.y, -5), Quaternion.identity) as GameObject;
+        GameObject spawn = Instantiate(prefab, new Vector3(position.x, position.y, -5), Quaternion.identity);
         spawn.GetComponent<Rigidbody2D>().AddForce(force);
         return spawn;
     }

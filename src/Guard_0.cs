@@ -51,7 +51,7 @@ public class Guard_0 : Enemy
     {
         if (attackDeltaTime >= attackInterval)
         {
-            GameObject spawn = Instantiate(projectilePrefab, currentPos, transform.rotation) as GameObject;
+            GameObject spawn = Instantiate(projectilePrefab, currentPos, transform.rotation);
             // Stops the guard's own bullet from hitting it at spawn, because it spawns at the
             // guard's center.
             Physics2D.IgnoreCollision(spawn.GetComponent<Collider2D>(), thisCollider, true);

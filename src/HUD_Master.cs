@@ -45,7 +45,7 @@ public class HUD_Master : MonoBehaviour
 	{
 		// Integer health is cast to float so the ratio is fractional, e.g. 30/120 gives 0.25; a
 		// zero maxHealth would give a non-finite fill amount.
-		currentFillAmount = (float)player_.health / (float)player_.maxHealth;
+		currentFillAmount = (float)player_.health / player_.maxHealth;
 		healthBar.GetComponent<Image>().fillAmount = currentFillAmount;
 		// Health can drop below zero, so the text is clamped to "0" while the bar keeps the raw
 		// ratio.

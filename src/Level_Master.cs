@@ -64,7 +64,7 @@ public class Level_Master : MonoBehaviour
 				//stops to game timer
 				gameTimer.Stop();
 				//sets the game state to pause game and render pause overlay
-				Time.timeScale = (float)0;
+				Time.timeScale = 0;
 				HUD_Master_.updatePauseScreen(true);
 			}
 			else
@@ -72,7 +72,7 @@ public class Level_Master : MonoBehaviour
 				//resumes the game timer
 				gameTimer.Start();
 				//continue's the state of the game and removes the overlay
-				Time.timeScale = (float)1;
+				Time.timeScale = 1;
 				HUD_Master_.updatePauseScreen(false);
 			}
 		}
@@ -104,7 +104,7 @@ public class Level_Master : MonoBehaviour
 			//stops to game timer
 			gameTimer.Stop();
 			//sets the game state to pause game and render pause overlay
-			Time.timeScale = (float)0;
+			Time.timeScale = 0;
 			HUD_Master_.updatePauseScreen(true);
 		}
 		else
@@ -112,7 +112,7 @@ public class Level_Master : MonoBehaviour
 			//resumes the game timer
 			gameTimer.Start();
 			//continue's the state of the game and removes the overlay
-			Time.timeScale = (float)1;
+			Time.timeScale = 1;
 			HUD_Master_.updatePauseScreen(false);
 		}
 	}
@@ -149,7 +149,7 @@ public class Level_Master : MonoBehaviour
 	public void playAgain()
 	{
 		// timeScale survives a scene load, so it is reset here in case the game was left paused.
-		Time.timeScale = (float)1;
+		Time.timeScale = 1;
 		Application.LoadLevel("mainLevel");
 	}
 

@@ -105,7 +105,7 @@ public class Player : Entity{
                 Sound_Master_.audioSource.PlayOneShot(Sound_Master_.bulletShoot);
                 // The spawn offset is twice the collider height, keeping the shot clear of the
                 // player's own collider.
-                GameObject spawn = Instantiate(projectilePrefab, currentPos + new Vector2(0, GetComponent<BoxCollider2D>().bounds.size.y * projectileOffset), transform.rotation) as GameObject;
+                GameObject spawn = Instantiate(projectilePrefab, currentPos + new Vector2(0, GetComponent<BoxCollider2D>().bounds.size.y * projectileOffset), transform.rotation);
                 spawn.GetComponent<Rigidbody2D>().AddForce(Vector2.up * projectileSpeed);
                 spawn.GetComponent<Projectile>().damage = playerDamage;
                 spawn.GetComponent<Projectile>().owner = this.gameObject;
@@ -114,7 +114,7 @@ public class Player : Entity{
             if (Input.GetKey(KeyCode.DownArrow))
             {
                 Sound_Master_.audioSource.PlayOneShot(Sound_Master_.bulletShoot);
-                GameObject spawn = Instantiate(projectilePrefab, currentPos - new Vector2(0, GetComponent<BoxCollider2D>().bounds.size.y * projectileOffset), transform.rotation) as GameObject;
+                GameObject spawn = Instantiate(projectilePrefab, currentPos - new Vector2(0, GetComponent<BoxCollider2D>().bounds.size.y * projectileOffset), transform.rotation);
                 spawn.GetComponent<Rigidbody2D>().AddForce(Vector2.down * projectileSpeed);
                 spawn.GetComponent<Projectile>().damage = playerDamage;
                 spawn.GetComponent<Projectile>().owner = this.gameObject;
@@ -124,7 +124,7 @@ public class Player : Entity{
             if (Input.GetKey(KeyCode.LeftArrow))
             {
                 Sound_Master_.audioSource.PlayOneShot(Sound_Master_.bulletShoot);
-                GameObject spawn = Instantiate(projectilePrefab, currentPos - new Vector2(GetComponent<BoxCollider2D>().bounds.size.x, 0) * projectileOffset, transform.rotation) as GameObject;
+                GameObject spawn = Instantiate(projectilePrefab, currentPos - new Vector2(GetComponent<BoxCollider2D>().bounds.size.x, 0) * projectileOffset, transform.rotation);
                 spawn.GetComponent<Rigidbody2D>().AddForce(Vector2.left * projectileSpeed);
                 spawn.GetComponent<Projectile>().damage = playerDamage;
                 spawn.GetComponent<Projectile>().owner = this.gameObject;
@@ -134,7 +134,7 @@ public class Player : Entity{
             if (Input.GetKey(KeyCode.RightArrow))
             {
                 Sound_Master_.audioSource.PlayOneShot(Sound_Master_.bulletShoot);
-                GameObject spawn = Instantiate(projectilePrefab, currentPos + new Vector2(GetComponent<BoxCollider2D>().bounds.size.x, 0) * projectileOffset, transform.rotation) as GameObject;
+                GameObject spawn = Instantiate(projectilePrefab, currentPos + new Vector2(GetComponent<BoxCollider2D>().bounds.size.x, 0) * projectileOffset, transform.rotation);
                 spawn.GetComponent<Rigidbody2D>().AddForce(Vector2.right*projectileSpeed);
                 spawn.GetComponent<Projectile>().damage = playerDamage;
                 spawn.GetComponent<Projectile>().owner = this.gameObject;
