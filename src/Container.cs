@@ -33,8 +33,8 @@ public class Container : Entity
     {
         // Weights are summed cumulatively; with 0.7 and 0.3, a roll of 0.75 passes the first bound
         // 0.7 and picks the second entry.
-        float num = UnityEngine.Random.Range(0f, 1f);
-        Debug.Log(num);
+        float roll = UnityEngine.Random.Range(0f, 1f);
+        Debug.Log(roll);
         float steps = 0f;
 
         for (int i = 0; i < itemDropList.Count; i++)
@@ -44,7 +44,7 @@ public class Container : Entity
 
             // If the weights sum below the roll, no entry matches and selectedElement keeps its
             // previous value, zero by default.
-            if (num < steps)
+            if (roll < steps)
             {
                 selectedElement = itemDropList[i].Key;
                 break;

@@ -25,9 +25,9 @@ public class Health_Potion : Item_
 	/// <summary>
 	/// The heal is added first and then clamped, e.g. 90 + 25 with a cap of 100 ends at 100.
 	/// </summary>
-	void itemEffect(int healtHeal_)
+	void itemEffect(int healthHeal_)
 	{
-		player.health += healtHeal_;
+		player.health += healthHeal_;
 		GameObject.Find("HUD_Master").GetComponent<HUD_Master>().showMessage("Health Heal +" + healthHeal.ToString());
 		Sound_Master_.audioSource.PlayOneShot(Sound_Master_.pickUpHealthPotion);
 		if(player.health >= player.GetComponent<Player>().maxHealth)
